@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing; it uses the base list and no-op reporting.
+/// </summary>
+public class AchievementGameCenterMac : AchievementEngine
+{
+    public AchievementGameCenterMac() 
+    {
+
+    }
+}
