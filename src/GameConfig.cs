@@ -194,7 +194,8 @@ public class GameConfig : Singleton<GameConfig>
     /// </summary>
     public void createProfile()
     {
-        string pathProfile = getProfilePath();
+        // Built here rather than by getProfilePath, which would create the folder before the check.
+        string pathProfile = GameSave.getSaveGame() + "/profile" + idProfile;
 
         if (!Directory.Exists(pathProfile))
         {
