@@ -361,24 +361,24 @@ public class GameConfig : Singleton<GameConfig>
         FMOD.Studio.Bus busSFX_VERB;
         FMOD.Studio.Bus busReverb;
 
-        FMOD.Studio.System fmpodSystem = FMOD_StudioSystem.instance.System;
+        FMOD.Studio.System fmodSystem = FMOD_StudioSystem.instance.System;
 
-        fmpodSystem.getBus("bus:/MUSIC", out mainBus);
+        fmodSystem.getBus("bus:/MUSIC", out mainBus);
         if (mainBus != null)
         {
             mainBus.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/AMB", out busAMB);
+        fmodSystem.getBus("bus:/AMB", out busAMB);
         if (busAMB != null)
         {
             busAMB.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/SFX_VERB", out busSFX_VERB);
+        fmodSystem.getBus("bus:/SFX_VERB", out busSFX_VERB);
         if (busSFX_VERB != null)
         {
             busSFX_VERB.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/Reverb", out busReverb);
+        fmodSystem.getBus("bus:/Reverb", out busReverb);
         if (busReverb != null)
         {
             busReverb.setFaderLevel(value);
@@ -400,28 +400,28 @@ public class GameConfig : Singleton<GameConfig>
         FMOD.Studio.Bus busAttacks;
         FMOD.Studio.Bus busFootSteps;
 
-        FMOD.Studio.System fmpodSystem = FMOD_StudioSystem.instance.System;
-        fmpodSystem.getBus("bus:/SFX", out mainBus);
+        FMOD.Studio.System fmodSystem = FMOD_StudioSystem.instance.System;
+        fmodSystem.getBus("bus:/SFX", out mainBus);
         if (mainBus != null)
         {
             mainBus.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/SFX/UI", out busUI);
+        fmodSystem.getBus("bus:/SFX/UI", out busUI);
         if (busUI != null)
         {
             busUI.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/SFX/SKILLS", out busSkills);
+        fmodSystem.getBus("bus:/SFX/SKILLS", out busSkills);
         if (busSkills != null)
         {
             busSkills.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/SFX/ATTACKS", out busAttacks);
+        fmodSystem.getBus("bus:/SFX/ATTACKS", out busAttacks);
         if (busAttacks != null)
         {
             busAttacks.setFaderLevel(value);
         }
-        fmpodSystem.getBus("bus:/SFX/FOOTSTEPS", out busFootSteps);
+        fmodSystem.getBus("bus:/SFX/FOOTSTEPS", out busFootSteps);
         if (busFootSteps != null)
         {
             busFootSteps.setFaderLevel(value);
