@@ -245,12 +245,12 @@ public class GameConfig : Singleton<GameConfig>
         QualitySettings.vSyncCount = getVSync() ? 1 : 0;
 
         // Both keys must exist; a lone width or height falls back to the default below.
-        if ((PlayerPrefs.HasKey("resolutionX")) && (PlayerPrefs.HasKey("resolutionY")))
+        if (PlayerPrefs.HasKey("resolutionX") && PlayerPrefs.HasKey("resolutionY"))
         {
             GameConfig.setResolution(new Resolution()
             {
-                width = (PlayerPrefs.GetInt("resolutionX")),
-                height = (PlayerPrefs.GetInt("resolutionY"))
+                width = PlayerPrefs.GetInt("resolutionX"),
+                height = PlayerPrefs.GetInt("resolutionY")
             });
         }
         else
